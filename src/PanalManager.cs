@@ -126,6 +126,7 @@ public class PanalManager : MonoBehaviour {
 	public void OnMenu () {
 		source.enabled = true;
 		source.Play ();
+		PlayerPrefs.SetInt ("BackFromGame", 1);
 		Application.LoadLevel ("MainMenu");
 		Time.timeScale = 1;
 	}
