@@ -44,6 +44,15 @@ public abstract class GameTest
 		Assert.Equal(expected.OrderBy(line => line), Do(command).OrderBy(line => line));
 	}
 
+	/// <summary>Runs a 4 s loading bar: no ad before 40%, then the ad, then the scene loads.</summary>
+	protected void LoadsPastFortyPercent(string ad, string scene)
+	{
+		Assert.DoesNotContain(ad, Do("wait 1.5"));
+		var loaded = Do("wait 3");
+		Assert.Contains(ad, loaded);
+		Assert.Contains("scene " + scene, loaded);
+	}
+
 	protected static bool Shown(string name)
 	{
 		return Program.Named(name).activeSelf;

@@ -25,10 +25,7 @@ public class LevelSelectTests : GameTest
 		Open(1);
 		Do("click Play", "click ToShopPanel_Rain");
 		Changes("click Rainlevel_3", "+loading", "-RainPanal", "level = 3");
-		Assert.DoesNotContain("AdMob interstitial asked for", Do("wait 1.5"));
-		var loaded = Do("wait 3");
-		Assert.Contains("AdMob interstitial asked for", loaded);
-		Assert.Contains("scene Stage_3", loaded);
+		LoadsPastFortyPercent("AdMob interstitial asked for", "Stage_3");
 		Assert.True(Shown("level_3"));
 	}
 

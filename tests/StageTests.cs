@@ -103,10 +103,7 @@ public class StageTests : GameTest
 		PlayerPrefs.SetInt("level", 3);
 		Open(3);
 		Changes("click Restart_Night", "+LoadingImage", "-arrow_controls", "-steering_controls");
-		Assert.DoesNotContain("Heyzap interstitial asked for", Do("wait 1.5"));
-		var reloaded = Do("wait 3");
-		Assert.Contains("Heyzap interstitial asked for", reloaded);
-		Assert.Contains("scene Stage_2", reloaded);
+		LoadsPastFortyPercent("Heyzap interstitial asked for", "Stage_2");
 		Assert.True(Shown("level_3"));
 	}
 
