@@ -66,7 +66,7 @@ public static class Program
 				car.SendMessage("OnCollisionEnter", new Collision(Named("HitCar")));
 				break;
 			case "waypoint":
-				var next = Named("arrow").GetComponent<ArrowDirection>().target.FirstOrDefault(t => t);
+				var next = arg == "" ? Enumerable.Reverse(Named("arrow").GetComponent<ArrowDirection>().target).TakeWhile(t => t).LastOrDefault() : Named(arg);
 				if (next)
 					Named("arrow").SendMessage("OnTriggerEnter", next.GetComponent<Collider>());
 				break;
@@ -74,7 +74,7 @@ public static class Program
 				car.SendMessage("OnTriggerStay", Named("StartPoint").GetComponent<Collider>());
 				break;
 			default:
-				Console.WriteLine("commands: click NAME, wait SECONDS, key escape, drive KMH, hit, waypoint, park");
+				Console.WriteLine("commands: click NAME, wait SECONDS, key escape, drive KMH, hit, waypoint [NAME], park");
 				break;
 		}
 		Changes();
@@ -152,7 +152,7 @@ public static class Scenes
 		Serialize();
 		var hidden = index == 1
 			? new[] { "LevelPanal", "backbutton", "ExitPanel", "garage", "garageBackButton", "Garageshop", "BikeShop", "loadingscreenbg", "progbar", "sliderText", "DayPanal", "NightPanal", "RainPanal", "loading" }
-			: new[] { "pausemenu_panal", "TimeUp", "LevelFailed", "LevelComplete", "LoadingImage", "wheel" }.Concat(Enumerable.Range(1, 10).Select(n => "level_" + n));
+			: new[] { "pausemenu_panal", "arrow_controls", "TimeUp", "LevelFailed", "LevelComplete", "LoadingImage", "wheel" }.Concat(Enumerable.Range(1, 10).Select(n => "level_" + n));
 		foreach (var name in index == 0 ? new string[0] : hidden)
 			Program.Named(name).SetActive(false);
 	}

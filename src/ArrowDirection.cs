@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Rotates to face target[i]; each "waypoint" trigger entered moves i on, so waypoints are meant to
-/// be listed in driving order.
+/// Rotates to face target[i]; each "waypoint" trigger entered is removed and moves i on past its place
+/// in target, so waypoints are meant to be listed in driving order.
 /// </summary>
 public class ArrowDirection : MonoBehaviour {
 	public GameObject[] target;
@@ -25,7 +25,7 @@ public class ArrowDirection : MonoBehaviour {
 	{
 		if (other.gameObject.tag =="waypoint")
 		{
-			i =i + 1;
+			i = Mathf.Max (i, System.Array.IndexOf (target, other.gameObject) + 1);
 			if (i <= target.Length) 
 			{
 				Debug.Log (" mar di ha Change Direction "+ i );

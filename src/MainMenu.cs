@@ -61,12 +61,18 @@ public class MainMenu : MonoBehaviour
 	void Start () {
 		source = GetComponent<AudioSource>();
 
-		// Only the "sound off" button is visible when the menu opens.
+		// Only the "sound off" button is visible when the menu opens, unless the saved "SoundValue" is 0.
 		SoundOn.SetActive(false);
 		
 		
 		ali = PlayerPrefs.GetInt("Ali");
 		SoundValue = PlayerPrefs.GetInt("SoundValue");
+		if(PlayerPrefs.HasKey("SoundValue") && SoundValue == 0)
+		{
+			SoundOff.SetActive(false);
+			SoundOn.SetActive(true);
+			AudioListener.volume = 0;
+		}
 		// Looks up the object named "Title" at runtime, which replaces whatever was set in the
 		// Inspector.
 		Image = GameObject.Find ("Title");

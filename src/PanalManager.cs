@@ -115,8 +115,8 @@ public class PanalManager : MonoBehaviour {
 		Play_panal.SetActive (true);
 		pause = true;
 		resume = false;
-		steering_controls.SetActive (true);
-		arrow_controls.SetActive (true);
+		steering_controls.SetActive (!RCC_Settings.Instance.useSteeringWheelForSteering);
+		arrow_controls.SetActive (RCC_Settings.Instance.useSteeringWheelForSteering);
 	}
 
 	/// <summary>

@@ -72,7 +72,7 @@ public class Pointer : MonoBehaviour
 		}        
 		
 		// Only exactly 5 triggers failure; later hits push the counter past 5 and do nothing more.
-		if(counter == 5)
+		if(col.gameObject.tag == "HitCar" && counter == 5)
 		{
 			panal.image_4.SetActive(false);
 			yield return new WaitForSeconds (2);

@@ -329,6 +329,11 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public static int Max(int a, int b)
+		{
+			return a > b ? a : b;
+		}
+
 		public static float Lerp(float a, float b, float t)
 		{
 			return a + (b - a) * Math.Clamp(t, 0, 1);

@@ -17,6 +17,8 @@ public abstract class GameTest
 	{
 		PlayerPrefs.DeleteAll();
 		Time.timeScale = 1;
+		AudioListener.volume = 1;
+		RCC_Settings.Instance.useSteeringWheelForSteering = false;
 		Engine.Quit = false;
 		Console.SetOut(log);
 		Program.Start();

@@ -64,6 +64,12 @@ public class MenuTests : GameTest
 		Assert.Equal(0, AudioListener.volume);
 		Changes("click OnSoundOn", "+SoundOff", "-SoundOn", "SoundValue = 1");
 		Assert.Equal(1, AudioListener.volume);
+		Do("click OnSoundOff");
+		AudioListener.volume = 1;
+		Open(1);
+		Assert.True(Shown("SoundOn"));
+		Assert.False(Shown("SoundOff"));
+		Assert.Equal(0, AudioListener.volume);
 	}
 
 	[Fact]

@@ -42,9 +42,9 @@ public class StageTests : GameTest
 	public void Pause()
 	{
 		Open(2);
-		Changes("click OnPause", "+pausemenu_panal", "-arrow_controls", "-Play_panal", "-steering_controls");
+		Changes("click OnPause", "+pausemenu_panal", "-Play_panal", "-steering_controls");
 		Assert.Equal(0, Time.timeScale);
-		Changes("click OnResume", "+arrow_controls", "+Play_panal", "+steering_controls", "-pausemenu_panal");
+		Changes("click OnResume", "+Play_panal", "+steering_controls", "-pausemenu_panal");
 		Assert.Equal(1, Time.timeScale);
 	}
 
@@ -52,7 +52,7 @@ public class StageTests : GameTest
 	public void ControlScheme()
 	{
 		Open(2);
-		Changes("click stering_on", "+wheel", "-steering_controls");
+		Changes("click stering_on", "+arrow_controls", "+wheel", "-steering_controls");
 		Assert.True(RCC_Settings.Instance.useSteeringWheelForSteering);
 		Changes("click arrow_on", "+steering_controls", "-arrow_controls", "-wheel");
 		Assert.False(RCC_Settings.Instance.useSteeringWheelForSteering);
@@ -102,7 +102,7 @@ public class StageTests : GameTest
 	{
 		PlayerPrefs.SetInt("level", 3);
 		Open(3);
-		Changes("click Restart_Night", "+LoadingImage", "-arrow_controls", "-steering_controls");
+		Changes("click Restart_Night", "+LoadingImage", "-steering_controls");
 		LoadsPastFortyPercent("Heyzap interstitial asked for", "Stage_2");
 		Assert.True(Shown("level_3"));
 	}
@@ -115,6 +115,11 @@ public class StageTests : GameTest
 		Changes("waypoint", " mar di ha Change Direction 1", "-waypoint_1");
 		Do("wait 0.1");
 		Assert.True(Faces(Place("arrow"), Place("waypoint_2")));
+
+		Open(2);
+		Changes("waypoint waypoint_2", " mar di ha Change Direction 2", "-waypoint_2");
+		Do("wait 0.1");
+		Assert.True(Faces(Place("arrow"), Place("waypoint_3")));
 	}
 
 	[Fact]
