@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
-using GoogleMobileAds;
-using GoogleMobileAds.Api;
 
 
 
