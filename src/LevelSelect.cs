@@ -75,7 +75,6 @@ public class LevelSelect : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-        int a = 1;
 		// Clears the current level every time the menu opens, so nothing from the last session
 		// carries over.
 		PlayerPrefs.SetInt ("Current_Level", 0);

@@ -28,7 +28,7 @@ public class NextLoadingBar : MonoBehaviour {
         {
             // The fill rate is 1/loadingTime per second, so the bar fills in loadingTime seconds.
             // For example, a loadingTime of 5 gives 0.2 per second.
-            loadingBar.value += (float)1 / loadingTime * Time.deltaTime;
+            loadingBar.value += 1 / loadingTime * Time.deltaTime;
 
             if(loadingBar.value > 0.05 && ads == false)
             {
@@ -43,8 +43,7 @@ public class NextLoadingBar : MonoBehaviour {
 
                 // Range(0,3) returns 0, 1 or 2, so AppLovin is shown one time in three and Unity
                 // Ads two times in three.
-                int a = Random.Range(0,3);
-                if(a == 0)
+                if(Random.Range(0,3) == 0)
                 {
                     AdsManager.Instance.ShowAppLovinInterstitial();
                 }
@@ -68,7 +67,7 @@ public class NextLoadingBar : MonoBehaviour {
             }
            
            
-            percent.text = ((float)loadingBar.value).ToString("0%");
+            percent.text = loadingBar.value.ToString("0%");
         }
 
     }
