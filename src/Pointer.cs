@@ -91,7 +91,7 @@ public class Pointer : MonoBehaviour
 				// Kinematic body and disabled controller keep the car from moving while the
 				// completion delay runs.
 				body.isKinematic = true;
-				body.velocity = new Vector3(0,0,0);
+				body.velocity = Vector3.zero;
 				
 				Startpoint.SetActive(false);
 				controller.enabled = false;
