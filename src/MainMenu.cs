@@ -28,7 +28,7 @@ public class MainMenu : MonoBehaviour
 	public float TimeLeft;
 	private bool LevelMap;
 	private bool Me;
-	private bool H;
+	private bool Help;
 	private int CompleteValue;
 
 	private int ali;
@@ -155,7 +155,7 @@ public class MainMenu : MonoBehaviour
     }
 	public void OnHelp()
 	{
-		H = true;
+		Help = true;
 	}
     /// <summary>
     /// AudioListener.volume mutes the whole game, not just this menu. "SoundValue" saves the choice

@@ -67,7 +67,7 @@ public class PanalManager : MonoBehaviour {
 	public GameObject[] position_1;
 	PlayLoadingBar bar;
 	public GameObject mainCar;
-	int i;
+	int carIndex;
 
 	/// <summary>
 	/// OpenCar runs first so mainCar is active before open_level moves it onto the spawn point.
@@ -417,7 +417,7 @@ public class PanalManager : MonoBehaviour {
 			mainCar.SetActive (true);
 		}
 		// Stores a zero-based car index; a missing "car" key gives -1.
-		i = PlayerPrefs.GetInt ("car") - 1;
+		carIndex = PlayerPrefs.GetInt ("car") - 1;
 	}
 
 
