@@ -64,20 +64,15 @@ public class Pointer : MonoBehaviour
 			{
 				panal.image_3.SetActive(false);				
 			}
+			// Only exactly 5 triggers failure; later hits push the counter past 5 and do nothing more.
 			if(counter == 5)
 			{
 				panal.image_4.SetActive(false);
+				yield return new WaitForSeconds (2);
+				panal.levelFailedPanel ();
 			}
 
 		}        
-		
-		// Only exactly 5 triggers failure; later hits push the counter past 5 and do nothing more.
-		if(col.gameObject.tag == "HitCar" && counter == 5)
-		{
-			panal.image_4.SetActive(false);
-			yield return new WaitForSeconds (2);
-			panal.levelFailedPanel ();
-		}
 	}
 
 	public void OnTriggerStay(Collider collider) {
